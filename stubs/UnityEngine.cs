@@ -1,5 +1,5 @@
-// A plain stand-in for the Unity engine, which is not rebuilt here: only the members that src/ and
-// example/ call, each doing its plain work. No physics, no rendering, no scene files.
+// A plain stand-in for the Unity engine: only the members that src/ and example/ call, each doing
+// its plain work. No physics, rendering or scene files.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -8,23 +8,18 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		internal bool destroyed;
-		internal virtual bool alive => !destroyed;
+		bool destroyed;
 		public static void Destroy(Object obj) => obj.destroyed = true;
-		// A destroyed object tests false, as an unset one does.
-		public static implicit operator bool(Object obj) => !ReferenceEquals(obj, null) && obj.alive;
+		// A destroyed object, or a component of one, tests false, as an unset one does.
+		public static implicit operator bool(Object obj) => !ReferenceEquals(obj, null) && !obj.destroyed && (obj is not Component c || c.gameObject);
 	}
 
 	public class GameObject : Object
 	{
 		public string name, tag = "Untagged";
 		public Transform transform;
-		readonly List<Component> components = new List<Component>();
-		public GameObject(string name)
-		{
-			this.name = name;
-			transform = AddComponent<Transform>();
-		}
+		readonly List<Component> components = new();
+		public GameObject(string name) => (this.name, transform) = (name, AddComponent<Transform>());
 		public T AddComponent<T>() where T : Component, new()
 		{
 			var c = new T { gameObject = this };
@@ -35,7 +30,7 @@ namespace UnityEngine
 		// Calls methodName, public or not, on each component that has it.
 		public void SendMessage(string methodName, object value = null)
 		{
-			foreach (var c in components.ToArray())
+			foreach (var c in components)
 			{
 				var m = c.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				m?.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { value });
@@ -46,7 +41,6 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		public GameObject gameObject;
-		internal override bool alive => gameObject.alive;
 		public Transform transform => gameObject.transform;
 		public Camera camera => GetComponent<Camera>();
 		public Renderer renderer => GetComponent<Renderer>();
@@ -58,16 +52,8 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		public Vector3 localPosition, eulerAngles;
-		readonly List<Transform> children = new List<Transform>();
-		public Transform parent
-		{
-			get;
-			set
-			{
-				field = value;
-				value.children.Add(this);
-			}
-		}
+		readonly List<Transform> children = new();
+		public Transform parent { get; set => (field = value).children.Add(this); }
 		public Vector3 position
 		{
 			get => parent == null ? localPosition : parent.position + parent.Turn(localPosition, 1);
@@ -85,16 +71,12 @@ namespace UnityEngine
 		public Transform Find(string name) => children.Find(t => t.gameObject.name == name);
 	}
 
+#pragma warning disable 660, 661
 	public struct Vector3
 	{
 		public float x, y, z;
-		public Vector3(float x, float y, float z)
-		{
-			this.x = x;
-			this.y = y;
-			this.z = z;
-		}
-		public static Vector3 zero => new Vector3(0, 0, 0);
+		public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
+		public static Vector3 zero => default;
 		float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
@@ -102,8 +84,6 @@ namespace UnityEngine
 		// Equal when under 1e-5 apart.
 		public static bool operator ==(Vector3 a, Vector3 b) => (a - b).magnitude < 1e-5f;
 		public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
-		public override bool Equals(object obj) => obj is Vector3 v && this == v;
-		public override int GetHashCode() => 0;
 		public void Normalize()
 		{
 			float m = magnitude;
@@ -126,27 +106,13 @@ namespace UnityEngine
 		public override string ToString() => FormattableString.Invariant($"({x:F2}, {y:F2}, {z:F2})");
 	}
 
-	public struct Vector2
+	public record struct Vector2(float x, float y)
 	{
-		public float x, y;
-		public Vector2(float x, float y)
-		{
-			this.x = x;
-			this.y = y;
-		}
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
 	}
 
-	public struct Rect
+	public record struct Rect(float x, float y, float width, float height)
 	{
-		float x, y, width, height;
-		public Rect(float x, float y, float width, float height)
-		{
-			this.x = x;
-			this.y = y;
-			this.width = width;
-			this.height = height;
-		}
 		public bool Contains(Vector3 point) => point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
 	}
 
@@ -159,56 +125,35 @@ namespace UnityEngine
 			Vector3 d = position - transform.position;
 			return new Vector3(d.x / view.x + 0.5f, d.y / view.y + 0.5f, d.z);
 		}
-		public Vector3 ViewportToWorldPoint(Vector3 position)
-		{
-			return transform.position + new Vector3((position.x - 0.5f) * view.x, (position.y - 0.5f) * view.y, position.z);
-		}
+		public Vector3 ViewportToWorldPoint(Vector3 position) => transform.position + new Vector3((position.x - 0.5f) * view.x, (position.y - 0.5f) * view.y, position.z);
 	}
 
-	public class Renderer : Component
-	{
-		public int sortingOrder;
-	}
+	public class Renderer : Component { public int sortingOrder; }
 
 	public class Animator : Component
 	{
-		readonly Dictionary<string, float> values = new Dictionary<string, float>();
+		readonly Dictionary<string, float> values = new();
 		public void SetFloat(string name, float value) => values[name] = value;
 		public float GetFloat(string name) => values.GetValueOrDefault(name);
 	}
 
-	public class Collision2D
-	{
-		public GameObject gameObject;
-	}
+	public class Collision2D { public GameObject gameObject; }
 
-	public static class Screen
-	{
-		public static int width = 800, height = 600;
-	}
+	public static class Screen { public static int width = 800, height = 600; }
 
 	// The start sets the state of each frame.
 	public static class Input
 	{
-		public static Dictionary<string, float> axes = new Dictionary<string, float>();
+		public static Dictionary<string, float> axes = new();
 		public static string buttonDown;
 		public static Vector3 mousePosition;
 		public static float GetAxis(string axisName) => axes.GetValueOrDefault(axisName);
 		public static bool GetButtonDown(string buttonName) => buttonName == buttonDown;
 	}
 
-	public static class Time
-	{
-		public static float deltaTime = 0.1f;
-	}
+	public static class Time { public static float deltaTime; }
 
-	public static class Debug
-	{
-		public static void Log(object message) => Console.WriteLine(message);
-	}
+	public static class Debug { public static void Log(object message) => Console.WriteLine(message); }
 
-	public static class Mathf
-	{
-		public static float Abs(float f) => Math.Abs(f);
-	}
+	public static class Mathf { public static float Abs(float f) => Math.Abs(f); }
 }
