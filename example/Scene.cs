@@ -70,11 +70,8 @@ public class Scene
 		// The 2D physics: contacts of live, non-camera objects under 0.5 apart.
 		foreach (var a in objects)
 			foreach (var b in objects)
-			{
-				Vector3 d = a.transform.position - b.transform.position;
-				if (a != b && a && b && !a.GetComponent<Camera>() && !b.GetComponent<Camera>() && d.x * d.x + d.y * d.y < 0.25f)
+				if (a != b && a && b && !a.GetComponent<Camera>() && !b.GetComponent<Camera>() && (a.transform.position - b.transform.position) is var d && d.x * d.x + d.y * d.y < 0.25f)
 					a.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = b });
-			}
 	}
 
 	// "movex D" or "movey D" calls the monster's step.

@@ -47,9 +47,9 @@ public class RTScamera : MonoBehaviour {
             transform.Translate(camSpeed,0f,0f);
         }
 
-        if(center)
+        if(center && target)
         {
-            // Needs target set; the viewport depth puts the centre point on the target's plane.
+            // The viewport depth puts the centre point on the target's plane.
             Vector3 point = camera.WorldToViewportPoint(target.position);
             Vector3 delta = target.position - camera.ViewportToWorldPoint(new Vector3(0.5f, 0.5f, point.z));
             Vector3 destination = transform.position + delta;
@@ -59,7 +59,7 @@ public class RTScamera : MonoBehaviour {
 
         // Stops recentring once the target sits at the viewport centre, within Vector3 equality
         // tolerance.
-        if(transform.position == (transform.position + target.position - camera.ViewportToWorldPoint(new Vector3(0.5f,0.5f,camera.WorldToViewportPoint(target.position).z))))
+        if(target && transform.position == (transform.position + target.position - camera.ViewportToWorldPoint(new Vector3(0.5f,0.5f,camera.WorldToViewportPoint(target.position).z))))
         {
             center=false;
         }

@@ -28,7 +28,8 @@ public class enemyMovement : MonoBehaviour {
 
 	}
 	void Update () {
-		track ();
+		if (target)
+			track ();
 		
 			// Lower base y gives a higher sorting order, drawing in front: y 1.25 gives -12.
 			order=(int)(playbase.position.y*-10);

@@ -56,7 +56,8 @@ namespace UnityEngine
 		public Transform parent { get; set => (field = value).children.Add(this); }
 		public Vector3 position
 		{
-			get => parent == null ? localPosition : parent.position + parent.Turn(localPosition, 1);
+			// Reading a destroyed object throws, as in Unity.
+			get => !this ? throw new InvalidOperationException("destroyed") : parent == null ? localPosition : parent.position + parent.Turn(localPosition, 1);
 			set => localPosition = parent == null ? value : parent.Turn(value - parent.position, -1);
 		}
 		// Turns v about Y by eulerAngles.y (sign -1 turns back); the scripts turn about Y only.

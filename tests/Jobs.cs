@@ -68,6 +68,9 @@ public class Jobs : Scene
 		Assert.DoesNotContain("colidiu", Run(Idle));
 		Assert.Contains("colidiu", Run(Idle, 3));
 		Assert.False(player);
+		// With their target gone the monster and the RTS camera still run.
+		Run("0 0 400 5 Center");
+		Assert.Equal("(0.00, -0.30, -10.00)", At(rtsCamera));
 	}
 
 	[Fact]
