@@ -50,8 +50,6 @@ public class enemyMovement : MonoBehaviour {
 	{
 		x = target.position.x-transform.position.x;
 		y = target.position.y-transform.position.y;
-		
-		speed=1.5f;
 
 		if(x>0)
 		{
