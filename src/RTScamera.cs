@@ -19,8 +19,8 @@ public class RTScamera : MonoBehaviour {
 
         // Strips are GUISize pixels thick. mousePosition counts y from the bottom, so the strip at
         // y 0 is the bottom edge.
-        Rect up       = new Rect(0                      , 0                       , Screen.width      , GUISize);
-        Rect down       = new Rect(0                      , Screen.height - GUISize , Screen.width      , GUISize);
+        Rect bottom       = new Rect(0                      , 0                       , Screen.width      , GUISize);
+        Rect top       = new Rect(0                      , Screen.height - GUISize , Screen.width      , GUISize);
         Rect left       = new Rect(0                      , 0                       , GUISize           , Screen.height);
         Rect right       = new Rect(Screen.width - GUISize , 0                       , GUISize           , Screen.height);
 
@@ -30,12 +30,12 @@ public class RTScamera : MonoBehaviour {
             center=true;
         }
 
-        if (up.Contains (Input.mousePosition)) {
+        if (bottom.Contains (Input.mousePosition)) {
             // Moves camSpeed per frame, regardless of frame time.
             transform.Translate(0f,-camSpeed,0f);
         }
 
-        if (down.Contains (Input.mousePosition)) {
+        if (top.Contains (Input.mousePosition)) {
             transform.Translate(0f,camSpeed,0f);
         }
 
