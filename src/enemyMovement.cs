@@ -15,7 +15,7 @@ public class enemyMovement : MonoBehaviour {
 	float y=0;
 	float z=0;
 	int order;
-	Transform playbase;
+	Transform basePoint;
 	Animator anim;
 	
 	
@@ -23,7 +23,7 @@ public class enemyMovement : MonoBehaviour {
 	void Start () {
 		directionx=1;
 		directiony=1;
-		playbase = transform.Find("base");
+		basePoint = transform.Find("base");
 		anim = GetComponent<Animator>();
 
 	}
@@ -32,7 +32,7 @@ public class enemyMovement : MonoBehaviour {
 			track ();
 		
 			// Lower base y gives a higher sorting order, drawing in front: y 1.25 gives -12.
-			order=(int)(playbase.position.y*-10);
+			order=(int)(basePoint.position.y*-10);
 			renderer.sortingOrder=order;
 		
 	

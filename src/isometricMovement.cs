@@ -13,11 +13,11 @@ public class isometricMovement : MonoBehaviour {
 	int order;
 	Animator anim;
 	
-	Transform playbase;
+	Transform basePoint;
 	// Use this for initialization
 	void Start () {
 		anim = GetComponent<Animator>();
-		playbase = transform.Find("base");
+		basePoint = transform.Find("base");
 		score = 0;
 	}
 	
@@ -65,7 +65,7 @@ public class isometricMovement : MonoBehaviour {
 		}
 		
 		// Same depth rule as the enemy: lower base y draws in front.
-		order=(int)(playbase.position.y*-10);
+		order=(int)(basePoint.position.y*-10);
 		renderer.sortingOrder=order;
 
 		Debug.Log (score + "/13");
